@@ -92,7 +92,7 @@ public class Program {
 
 		Console.WriteLine("7. Achievements and leaderboard");
 		UM_GameServiceManager.Instance.SignIn(true);
-		AchievementData achievement = GameDataBase.GetInstance().achievementDatase[1];
+		AchievementData achievement = GameDataBase.GetInstance().achievementDatas[1];
 		UserInfoManager.GetInstance().achievementCounts[(int)achievement.type] = achievement.completeValue;
 		UserInfoManager.GetInstance().bestScore = 1234.75f;
 		SocialManager.Instance.UpdateAchievementDatas();

@@ -24,8 +24,8 @@ public class ShopData {
 public class GameDataBase {
 	private static GameDataBase instance = null;
 
-	public List<AchievementData> achievementDatase = new List<AchievementData>();
-	public List<LeaderboardData> leaderboardDatase = new List<LeaderboardData>();
+	public List<AchievementData> achievementDatas = new List<AchievementData>();
+	public List<LeaderboardData> leaderboardDatas = new List<LeaderboardData>();
 	public List<ShopData> shopDatas = new List<ShopData>();
 
 	public static GameDataBase GetInstance() {
@@ -42,7 +42,7 @@ public class GameDataBase {
 		TextAsset asset = Common.ResourceLoad("Data/data", FileType.json) as TextAsset;
 		JsonData dataAll = JsonMapper.ToObject(asset.text);
 
-		achievementDatase = new List<AchievementData>();
+		achievementDatas = new List<AchievementData>();
 		JsonData rows = dataAll["achievementData"];
 		for(int i = 0; i < rows.Count; i++) {
 			AchievementData data = new AchievementData();
@@ -53,10 +53,10 @@ public class GameDataBase {
 			data.iosCode = (string)rows[i]["iosCode"];
 			data.aosCode = (string)rows[i]["aosCode"];
 			data.completeValue = (int)rows[i]["completeValue"];
-			achievementDatase.Add(data);
+			achievementDatas.Add(data);
 		}
 
-		leaderboardDatase = new List<LeaderboardData>();
+		leaderboardDatas = new List<LeaderboardData>();
 		rows = dataAll["leaderboardData"];
 		for(int i = 0; i < rows.Count; i++) {
 			LeaderboardData data = new LeaderboardData();
@@ -64,7 +64,7 @@ public class GameDataBase {
 			data.name = (string)rows[i]["name"];
 			data.iosCode = (string)rows[i]["iosCode"];
 			data.aosCode = (string)rows[i]["aosCode"];
-			leaderboardDatase.Add(data);
+			leaderboardDatas.Add(data);
 		}
 
 		shopDatas = new List<ShopData>();
@@ -78,7 +78,7 @@ public class GameDataBase {
 			data.totalValue = (int)rows[i]["totalValue"];
 			shopDatas.Add(data);
 		}
-		Debug.Log(string.Format("Complete GameData. Achievements [{0}] Leaderboards [{1}] Shop [{2}] (Data/data).", achievementDatase.Count, leaderboardDatase.Count, shopDatas.Count));
+		Debug.Log(string.Format("Complete GameData. Achievements [{0}] Leaderboards [{1}] Shop [{2}] (Data/data).", achievementDatas.Count, leaderboardDatas.Count, shopDatas.Count));
 		return true;
 	}
 }

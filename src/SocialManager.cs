@@ -41,7 +41,7 @@ public class SocialManager : MonoBehaviour
 		socialAchievementDatas = new Dictionary<string, SocialAchievementData>();
 		// Achievement names are dictionary keys; a duplicate name in game data makes Add throw and
 		// stops initialization.
-		foreach (AchievementData achievementData in GameDataBase.GetInstance().achievementDatase)
+		foreach (AchievementData achievementData in GameDataBase.GetInstance().achievementDatas)
 		{
 			socialAchievementDatas.Add(achievementData.name, new SocialAchievementData(achievementData.type, achievementData.socialId, achievementData.iosCode, achievementData.aosCode, (int)achievementData.completeValue));
 		}
@@ -56,7 +56,7 @@ public class SocialManager : MonoBehaviour
 		}
 
 		UltimateMobileSettings.Instance.Leaderboards.Clear();
-		foreach (LeaderboardData leaderboardData in GameDataBase.GetInstance().leaderboardDatase)
+		foreach (LeaderboardData leaderboardData in GameDataBase.GetInstance().leaderboardDatas)
 		{
 			UM_Leaderboard leaderboard = new UM_Leaderboard();
 			leaderboard.id = leaderboardData.name;

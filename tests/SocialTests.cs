@@ -17,7 +17,7 @@ public class SocialTests {
 
 	[Test]
 	public void InitializeRegistersEachEntryOnceAndRejectsDuplicateNames() {
-		List<AchievementData> achievements = GameDataBase.GetInstance().achievementDatase;
+		List<AchievementData> achievements = GameDataBase.GetInstance().achievementDatas;
 		SocialManager.Instance.Initialize();
 		Assert.That(UltimateMobileSettings.Instance.Achievements.ConvertAll(a => a.id + " " + a.IOSId + " " + a.AndroidId),
 			Is.EqualTo(new string[] { "ach_first_play ios.first_play aos_first_play", "ach_high_score ios.high_score aos_high_score" }));
@@ -48,7 +48,7 @@ public class SocialTests {
 
 	[Test]
 	public void AchievementUnlocksOnceWhenConnectedAndItsCounterIsReached() {
-		AchievementData highScore = GameDataBase.GetInstance().achievementDatase[1];
+		AchievementData highScore = GameDataBase.GetInstance().achievementDatas[1];
 		counts[(int)highScore.type] = highScore.completeValue;
 		SocialManager.Instance.UpdateAchievementDatas();
 		Assert.That(service.achievementSteps, Is.Empty);
