@@ -71,10 +71,10 @@ public class ChargeItemContainer : MonoBehaviour {
 	}
 	
 	public void OnCashCharge(){
-		// Requires the listener object to carry a ChargeShopContainer; otherwise scc is null and
-		// the call throws.
-		ChargeShopContainer scc = eventListenerObject.GetComponent<ChargeShopContainer>();
-		scc.SetShopData(scc.eventListenerObject,scc.listenerFuncName,scc.objDestroy);
+		// Requires the listener object to carry a ChargeShopContainer; otherwise chargeShopContainer
+		// is null and the call throws.
+		ChargeShopContainer chargeShopContainer = eventListenerObject.GetComponent<ChargeShopContainer>();
+		chargeShopContainer.SetShopData(chargeShopContainer.eventListenerObject,chargeShopContainer.listenerFuncName,chargeShopContainer.objDestroy);
 	}
 	
 	

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class SocialManager : MonoBehaviour
 {
 	private static SocialManager _instance;
-	public bool isAchievemnetSync = false;
+	public bool isAchievementSync = false;
 
 	public static SocialManager Instance
 	{
@@ -71,14 +71,14 @@ public class SocialManager : MonoBehaviour
 	{
 		// Runs the sync only once per session; later loads do not overwrite local completion
 		// flags.
-		if(result.IsSucceeded && !isAchievemnetSync)
+		if(result.IsSucceeded && !isAchievementSync)
 		{
 			foreach (SocialAchievementData socialAchievementData in socialAchievementDatas.Values)
 			{
 				// Only a progress of exactly 1 step counts as complete.
 				socialAchievementData.isComplete = UM_GameServiceManager.Instance.GetAchievementProgressInSteps(socialAchievementData.achievementId) == 1 ? true : false;
 			}
-			isAchievemnetSync = true;
+			isAchievementSync = true;
 
 		}
 	}

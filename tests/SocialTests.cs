@@ -11,7 +11,7 @@ public class SocialTests {
 		service.ConnectionSate = UM_ConnectionState.DISCONNECTED;
 		service.achievementSteps.Clear();
 		service.scores.Clear();
-		SocialManager.Instance.isAchievemnetSync = false;
+		SocialManager.Instance.isAchievementSync = false;
 		counts = UserInfoManager.GetInstance().achievementCounts = new int[(int)SocialAchievementType.Size];
 	}
 
@@ -32,9 +32,9 @@ public class SocialTests {
 	public void SucceededInfoLoadMarksCompletedAchievementsOnce() {
 		service.achievementSteps["ach_first_play"] = 1;
 		service.SignIn(false);
-		Assert.That(SocialManager.Instance.isAchievemnetSync, Is.False);
+		Assert.That(SocialManager.Instance.isAchievementSync, Is.False);
 		service.SignIn(true);
-		Assert.That(SocialManager.Instance.isAchievemnetSync, Is.True);
+		Assert.That(SocialManager.Instance.isAchievementSync, Is.True);
 		service.achievementSteps["ach_high_score"] = 1;
 		service.SignIn(true);
 
