@@ -48,7 +48,7 @@ public class ChargeItemContainer : MonoBehaviour {
 		}
 
 		// Placeholder or failed store price strings are replaced by the localized price.
-		if(itemPrice == null || itemPrice == "0.99 $" || itemPrice == string.Empty || itemPrice == null || itemPrice==string.Empty  || itemPrice=="Error")
+		if(itemPrice == null || itemPrice == "0.99 $" || itemPrice == string.Empty || itemPrice=="Error")
 		{
 			priceInAppLabel.text = StringDatabase.GetString(shopData.localPrice);
 		}

@@ -43,7 +43,7 @@ public class SocialManager : MonoBehaviour
 		// stops initialization.
 		foreach (AchievementData achievementData in GameDataBase.GetInstance().achievementDatas)
 		{
-			socialAchievementDatas.Add(achievementData.name, new SocialAchievementData(achievementData.type, achievementData.socialId, achievementData.iosCode, achievementData.aosCode, (int)achievementData.completeValue));
+			socialAchievementDatas.Add(achievementData.name, new SocialAchievementData(achievementData.type, achievementData.socialId, achievementData.iosCode, achievementData.aosCode, achievementData.completeValue));
 		}
 
 		foreach (SocialAchievementData socialAchievementData in socialAchievementDatas.Values)
@@ -76,7 +76,7 @@ public class SocialManager : MonoBehaviour
 			foreach (SocialAchievementData socialAchievementData in socialAchievementDatas.Values)
 			{
 				// Only a progress of exactly 1 step counts as complete.
-				socialAchievementData.isComplete = UM_GameServiceManager.Instance.GetAchievementProgressInSteps(socialAchievementData.achievementId) == 1 ? true : false;
+				socialAchievementData.isComplete = UM_GameServiceManager.Instance.GetAchievementProgressInSteps(socialAchievementData.achievementId) == 1;
 			}
 			isAchievementSync = true;
 
@@ -138,14 +138,7 @@ public class SocialManager : MonoBehaviour
 			if(userInfo == null)
 				return;
 			
-			bool isComplete = false;
-			
 			if(userInfo.GetAchievementCount(achievementType) >= completeValue)
-			{
-				isComplete = true;
-			}
-			
-			if(isComplete)
 			{
 				this.isComplete = true;
 				UM_GameServiceManager.Instance.UnlockAchievement(achievementId);
